@@ -4,7 +4,6 @@ using Verse;
 using Verse.Sound;
 using UnityEngine;
 using RimWorld;
-using Verse.AI;
 
 
 namespace FoodTypeDispenser

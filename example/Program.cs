@@ -15,7 +15,7 @@ foreach (string arg in args)
 }
 for (int i = 0; i < 4; i++)
 {
-	Command_Action gizmo = (Command_Action)dispenser.GetGizmos().Single();
+	Command_Action gizmo = (Command_Action)dispenser.GetGizmos().Last();
 	Thing meal = dispenser.TryDispenseFood();
 	Console.WriteLine($"{gizmo.defaultLabel}: {(meal == null ? "none" : meal.def.defName + " of " + string.Join(", ", meal.TryGetComp<CompIngredients>().ingredients.Select(feed => feed.defName)))}");
 	gizmo.action();

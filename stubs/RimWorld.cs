@@ -59,9 +59,7 @@ namespace Verse
 		public Thing SplitOff(int count)
 		{
 			stackCount -= count;
-			Thing piece = ThingMaker.MakeThing(def);
-			piece.stackCount = count;
-			return piece;
+			return new Thing { def = def, stackCount = count };
 		}
 	}
 
@@ -71,7 +69,7 @@ namespace Verse
 
 	public abstract class Building : Thing
 	{
-		public abstract IEnumerable<Gizmo> GetGizmos();
+		public virtual IEnumerable<Gizmo> GetGizmos() => new[] { new Gizmo() };
 	}
 
 	public static class ThingMaker
@@ -124,13 +122,7 @@ namespace RimWorld
 	public class CompIngredients : ThingComp
 	{
 		public List<ThingDef> ingredients = new List<ThingDef>();
-		public void RegisterIngredient(ThingDef def)
-		{
-			if (!ingredients.Contains(def))
-			{
-				ingredients.Add(def);
-			}
-		}
+		public void RegisterIngredient(ThingDef def) => ingredients.Add(def);
 	}
 
 	public static class SoundDefOf

@@ -11,12 +11,12 @@ public class GetFoodTests
 	{
 		GetFood dispenser = (GetFood)ThingMaker.MakeThing(new ThingDef { thingClass = typeof(GetFood), building = new BuildingProperties() });
 		Thing feed = ThingMaker.MakeThing(new ThingDef());
-		feed.stackCount = 46;
+		feed.stackCount = 51;
 		dispenser.hopperFeed.Add(feed);
 		string[] labels = { "精致食物", "生存食品", "营养膏", "简单食物", "精致食物" };
 		string[] meals = { "MealFine", "MealSurvivalPack", "MealNutrientPaste", "MealSimple" };
-		int[] left = { 36, 16, 10, 0 };
-		Command_Action gizmo = (Command_Action)dispenser.GetGizmos().Single();
+		int[] left = { 41, 21, 15, 5 };
+		Command_Action gizmo = (Command_Action)dispenser.GetGizmos().ElementAt(1);
 		for (int i = 0; i < 4; i++)
 		{
 			Assert.Equal(labels[i], gizmo.defaultLabel);
@@ -25,9 +25,10 @@ public class GetFoodTests
 			Assert.Equal(new[] { feed.def }, meal.TryGetComp<CompIngredients>().ingredients);
 			Assert.Equal(left[i], feed.stackCount);
 			gizmo.action();
-			gizmo = (Command_Action)dispenser.GetGizmos().Single();
+			gizmo = (Command_Action)dispenser.GetGizmos().ElementAt(1);
 		}
 		Assert.Equal(labels[4], gizmo.defaultLabel);
 		Assert.Null(dispenser.TryDispenseFood());
+		Assert.Equal(5, feed.stackCount);
 	}
 }

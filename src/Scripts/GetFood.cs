@@ -47,7 +47,7 @@ namespace FoodTypeDispenser
 			do
 			{
 				Thing thing = base.FindFeedInAnyHopper();
-				if (thing == null)
+				if (thing == null || hopperFeed.Sum(feed => feed.stackCount) < foodNeededPerServing - num)
 				{
 					Log.Error("储料器没有足够的食物。");
 					return null;
@@ -101,7 +101,7 @@ namespace FoodTypeDispenser
 		
 		public override IEnumerable<Gizmo> GetGizmos()
 		{
-			List<Gizmo> result = new List<Gizmo>();
+			List<Gizmo> result = new List<Gizmo>(base.GetGizmos());
 			
 			Command_Action command_Action = new Command_Action();
 			if(this.status==1)

@@ -25,7 +25,7 @@ namespace FoodTypeDispenser
 				Log.Error("不能分配。");
 				return null;
 			}
-			int foodNeededPerServing = 10;        
+			int foodNeededPerServing;
 			if (this.status==1)
 			{
 				foodNeededPerServing = 6;
@@ -136,7 +136,7 @@ namespace FoodTypeDispenser
 			command_Action.activateSound = SoundDefOf.Click;
 			command_Action.groupKey =887767441;
 			result.Add(command_Action);
-			return result.AsEnumerable();
+			return result;
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace FoodTypeDispenser
 		public static Texture2D UI2=ContentFinder<Texture2D>.Get("UI/Food2",true);
 		public static Texture2D UI3=ContentFinder<Texture2D>.Get("UI/Food3",true);
 		public static Texture2D UI4=ContentFinder<Texture2D>.Get("UI/Food4",true);
-		Thing foodtype = ThingMaker.MakeThing(ThingDefOf.MealFine);
+		Thing meal = ThingMaker.MakeThing(ThingDefOf.MealFine);
 		
 		public override Thing TryDispenseFood()
 		{
@@ -61,26 +61,26 @@ namespace FoodTypeDispenser
 			def.building.soundDispense.PlayOneShot(base.Position);
 			if(this.status==1)
 			{
-				foodtype = ThingMaker.MakeThing(ThingDefOf.MealNutrientPaste);
+				meal = ThingMaker.MakeThing(ThingDefOf.MealNutrientPaste);
 			}
 			else if(status==2)
 			{
-				foodtype = ThingMaker.MakeThing(ThingDefOf.MealSimple);
+				meal = ThingMaker.MakeThing(ThingDefOf.MealSimple);
 			}
 			else if(status==3)
 			{
-				foodtype = ThingMaker.MakeThing(ThingDefOf.MealFine);
+				meal = ThingMaker.MakeThing(ThingDefOf.MealFine);
 			}
 			else
 			{
-				foodtype = ThingMaker.MakeThing(ThingDefOf.MealSurvivalPack);
+				meal = ThingMaker.MakeThing(ThingDefOf.MealSurvivalPack);
 			}
-			CompIngredients compIngredients = foodtype.TryGetComp<CompIngredients>();
+			CompIngredients compIngredients = meal.TryGetComp<CompIngredients>();
 			for (int i = 0; i < list.Count; i++)
 			{
 				compIngredients.RegisterIngredient(list[i]);
 			}
-			return foodtype;
+			return meal;
 		}
 		private void Food1()
 		{

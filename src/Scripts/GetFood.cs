@@ -42,22 +42,22 @@ namespace FoodTypeDispenser
 			{
 				foodNeededPerServing = 20;
 			}
-			int num = 0;
-			List<ThingDef> list = new List<ThingDef>();
+			int gathered = 0;
+			List<ThingDef> ingredients = new List<ThingDef>();
 			do
 			{
 				Thing thing = base.FindFeedInAnyHopper();
-				if (thing == null || hopperFeed.Sum(feed => feed.stackCount) < foodNeededPerServing - num)
+				if (thing == null || hopperFeed.Sum(feed => feed.stackCount) < foodNeededPerServing - gathered)
 				{
 					Log.Error("储料器没有足够的食物。");
 					return null;
 				}
-				int num2 = Mathf.Min(thing.stackCount, foodNeededPerServing);
-				num += num2;
-				list.Add(thing.def);
-				thing.SplitOff(num2);
+				int taken = Mathf.Min(thing.stackCount, foodNeededPerServing);
+				gathered += taken;
+				ingredients.Add(thing.def);
+				thing.SplitOff(taken);
 			}
-			while (num < foodNeededPerServing);
+			while (gathered < foodNeededPerServing);
 			def.building.soundDispense.PlayOneShot(base.Position);
 			if(this.status==1)
 			{
@@ -76,9 +76,9 @@ namespace FoodTypeDispenser
 				meal = ThingMaker.MakeThing(ThingDefOf.MealSurvivalPack);
 			}
 			CompIngredients compIngredients = meal.TryGetComp<CompIngredients>();
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < ingredients.Count; i++)
 			{
-				compIngredients.RegisterIngredient(list[i]);
+				compIngredients.RegisterIngredient(ingredients[i]);
 			}
 			return meal;
 		}
